@@ -1,0 +1,12 @@
+using UnityEngine;
+
+using GoogleMobileAds.Api;
+
+
+/// <summary>
+/// Empty component with no fields or behaviour.
+/// </summary>
+public class Publicidad_StartApp : MonoBehaviour
+{
+    
+}
