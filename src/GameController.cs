@@ -277,8 +277,8 @@ public class GameController : MonoBehaviour {
 
 				PlayerPrefs.SetInt ("estrellasNivel" + lvlActual, estrellasGanadas);
 
-				// estrellasTotales is never reset here, so each new best adds the full sum of all
-				// levels again on top of the earlier value.
+				// estrellasTotales is cleared first, so each new best recomputes the sum of all levels.
+				estrellasTotales = 0;
 				for (int i= 0; i<totalniveles; i++){
 					estrellasTotales += PlayerPrefs.GetInt ("estrellasNivel" + i);
 				}
@@ -292,13 +292,14 @@ public class GameController : MonoBehaviour {
 	//FUNCIONES DE MENSAJES NIVEL COMPLETADO
 	public void NextLevel () {
 
-		// More scenes remain: no action. After the last build scene the stored level wraps to 0.
+		// More scenes remain: the next one loads. After the last build scene the stored level wraps to 0.
 		if (lvlActual + 1 < SceneManager.sceneCountInBuildSettings) {
-
+			SceneManager.LoadScene (lvlActual + 1);
         } else {
 
             lvlActual = 0;
 			PlayerPrefs.SetInt ("lvlActual", lvlActual);
+			SceneManager.LoadScene (lvlActual);
 		}
 	}
 
@@ -327,19 +328,24 @@ public class GameController : MonoBehaviour {
 
 	private void estrellasMundos (){
 		// Same 18-level worlds as the coin and colour formula: 1-18, 19-36, 37-54, 55-72, 73-90.
-		// The totals add to existing values and are not cleared first.
+		// Each total is cleared before it is summed.
+		estrellasMundo1 = 0;
 		for (int i= 1; i<19; i++){
 			estrellasMundo1 += PlayerPrefs.GetInt ("estrellasNivel" + i);
 		}
+		estrellasMundo2 = 0;
 		for (int i= 19; i<37; i++){
 			estrellasMundo2 += PlayerPrefs.GetInt ("estrellasNivel" + i);
 		}
+		estrellasMundo3 = 0;
 		for (int i= 37; i<55; i++){
 			estrellasMundo3 += PlayerPrefs.GetInt ("estrellasNivel" + i);
 		}
+		estrellasMundo4 = 0;
 		for (int i= 55; i<73; i++){
 			estrellasMundo4 += PlayerPrefs.GetInt ("estrellasNivel" + i);
 		}
+		estrellasMundo5 = 0;
 		for (int i= 73; i<91; i++){
 			estrellasMundo5 += PlayerPrefs.GetInt ("estrellasNivel" + i);
 		}
