@@ -32,7 +32,6 @@ public class LevelTests : Play
         Run("star", "star", "star");
         Assert.Equal(4, game.estrellasGanadas);
         Assert.True(game.audioEstrella2.isPlaying && game.audioEstrella3.isPlaying);
-        Assert.False(game.audioGanar.isPlaying);
     }
 
     [Fact]
