@@ -83,7 +83,8 @@ namespace UnityEngine
             building = true;
             try { scenes[index].Value(); }
             finally { building = false; }
-            foreach (GameObject g in objects.ToList()) Wake(g);
+            foreach (GameObject g in objects.ToList())
+                if (g.transform.parent is null) Wake(g);
         }
 
         internal static void Wake(GameObject root)
