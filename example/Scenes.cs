@@ -179,7 +179,8 @@ public static class Scenes
             star.GetComponent<SpriteRenderer>().sprite = new Sprite("Star");
             star.GetComponent<SpriteRenderer>().color = new Color(1, 0.9f, 0.2f);
         }
-        Add("Pause - Menu", null);
+        game.menuPausa = Add("Pause - Menu", null);
+        game.menuPausa.SetActive(false);
 
         // The power-up window shown before play.
         GameObject window = Add("Power-ups", null, typeof(PowerUps));

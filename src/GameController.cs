@@ -27,6 +27,7 @@ public class GameController : MonoBehaviour {
 	public int destruirObjeto;
 	public bool enemigosInvisibles = true;
 	public bool frizearObjetos;
+	public GameObject menuPausa; // "Pause - Menu", hidden until paused, so the scene hands it in
 
 	[SerializeField] public AudioSource audioEstrella1;
 	[SerializeField] public AudioSource audioEstrella2;
@@ -247,7 +248,7 @@ public class GameController : MonoBehaviour {
             if (jugable)
             {
                 jugable = false;
-                GameObject.Find("Pause - Menu").SetActive(true);
+                menuPausa.SetActive(true);
                 // The coroutine only waits; nothing runs after it, so pausing is not delayed.
                 StartCoroutine(Wait(2));
                 terminarRecording = true;

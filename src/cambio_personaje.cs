@@ -51,8 +51,7 @@ public class cambio_personaje : MonoBehaviour {
         }
 
         player = GameObject.FindGameObjectWithTag("Player");
-        // player_transform stays unset when no Player-tagged object exists, yet the blink
-        // coroutines still write to it.
+        // player_transform stays unset when no Player-tagged object exists; then nothing blinks.
         if (player != null && this != null)
         {
             player_transform = player.GetComponent<SpriteRenderer>();
@@ -62,7 +61,7 @@ public class cambio_personaje : MonoBehaviour {
             transform.GetComponent<Image>().sprite = character_sprite;
         }
 
-        StartCoroutine(normal(false));
+        if (player_transform != null) StartCoroutine(normal(false));
 	}
 
     /// <summary>

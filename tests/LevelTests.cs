@@ -57,8 +57,11 @@ public class LevelTests : Play
     [Fact]
     public void EscapePausesThenLeavesToTheWorldMenu()
     {
-        Run("load Nivel[1]{1}", "key Escape");
+        Run("load Nivel[1]{1}");
+        Assert.False(Object("Pause - Menu").activeSelf);
+        Run("key Escape");
         Assert.False(Controller.jugable);
+        Assert.True(Object("Pause - Menu").activeSelf);
         Assert.Equal("Nivel[1]{1}", SceneManager.GetActiveScene().name);
         Run("key Escape", "frames 1");
         Assert.Equal("Menu_mundos", SceneManager.GetActiveScene().name);
@@ -182,5 +185,12 @@ public class LevelTests : Play
             if (!seen.EndsWith(ball.sprite.name + ";")) seen += ball.sprite.name + ";";
         }
         Assert.StartsWith("Rob;Rob_wink;Rob;Rob_wink;Rob;", seen);
+
+        // With no Player in the menu, the character screen's image still shows the character and nothing throws.
+        Run("load _Menu_principal");
+        UnityEngine.Object.Destroy(Object("Ball"));
+        Run("click Character", "frames 2");
+        Assert.Equal("Rob", Seen<Image>("Image").sprite.name);
+        Assert.Empty(Printed("System.NullReferenceException"));
     }
 }
