@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         /// <summary>The file that keeps the values; the host may point it elsewhere.</summary>
-        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "playerprefs.txt");
+        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "playerprefs.txt");
         static Dictionary<string, object> values;
         static string loadedPath;
 
