@@ -15,7 +15,7 @@ public class cambio_personaje : MonoBehaviour {
     private Animator animator;
     public float winkTime;
     
-    SpriteRenderer player_transform;
+    SpriteRenderer player_renderer;
 
 	// Use this for initialization
 	void Start () {
@@ -51,17 +51,17 @@ public class cambio_personaje : MonoBehaviour {
         }
 
         player = GameObject.FindGameObjectWithTag("Player");
-        // player_transform stays unset when no Player-tagged object exists; then nothing blinks.
+        // player_renderer stays unset when no Player-tagged object exists; then nothing blinks.
         if (player != null && this != null)
         {
-            player_transform = player.GetComponent<SpriteRenderer>();
-            player_transform.sprite = character_sprite;
+            player_renderer = player.GetComponent<SpriteRenderer>();
+            player_renderer.sprite = character_sprite;
         }
         if (transform.name == "Image") {
             transform.GetComponent<Image>().sprite = character_sprite;
         }
 
-        if (player_transform != null) StartCoroutine(normal(false));
+        if (player_renderer != null) StartCoroutine(normal(false));
 	}
 
     /// <summary>
@@ -91,7 +91,7 @@ public class cambio_personaje : MonoBehaviour {
     /// random wait.
     /// </summary>
     IEnumerator wink(bool secondTime) {
-        player_transform.sprite = character_sprite_wink;
+        player_renderer.sprite = character_sprite_wink;
         yield return new WaitForSeconds(winkTime);
         if (secondTime)
         {
@@ -108,7 +108,7 @@ public class cambio_personaje : MonoBehaviour {
     /// waits a random 2 to 5 seconds. The loop never ends while the object is active.
     /// </summary>
     IEnumerator normal(bool fast) {
-        player_transform.sprite = character_sprite;
+        player_renderer.sprite = character_sprite;
         if (fast)
         {
             yield return new WaitForSeconds(.05f);
