@@ -14,9 +14,9 @@ public class AdsManager : MonoBehaviour {
     BannerView bannerView;
     AdRequest request;
     /// <summary>
-    /// True means the banner is hidden. Show and Hide run only when this flips, not every frame.
+    /// Show and Hide run only when this flips, not every frame.
     /// </summary>
-    bool update=true;
+    bool bannerHidden=true;
 
 	// Use this for initialization
 
@@ -41,10 +41,10 @@ public class AdsManager : MonoBehaviour {
         GameObject gameControllerObject = GameObject.FindWithTag("GameController");
         
         // Hides a banner left showing while the GameController is being looked up again.
-        if (update != true)
+        if (bannerHidden != true)
         {
             bannerView.Hide();
-            update = true;
+            bannerHidden = true;
         }
 
         if (gameControllerObject != null)
@@ -70,18 +70,18 @@ public class AdsManager : MonoBehaviour {
        }
        else if(gameController.finNivel || !gameController.jugable)
         {
-            if(update==true)
+            if(bannerHidden==true)
             {
                 bannerView.Show();
-                update = false;
+                bannerHidden = false;
             }
         }
         else
         {
-            if (update != true)
+            if (bannerHidden != true)
             {
                 bannerView.Hide();
-                update = true;
+                bannerHidden = true;
             }
         }
     }
