@@ -52,8 +52,8 @@ public class Carga_estrellas : MonoBehaviour {
         }
 
         string level_mundo = getBetween(nivel.name, "(", ")");
-        int pepito = int.Parse(level_mundo);
-        int estrellas_mundo = PlayerPrefs.GetInt("estrellasNivel" + pepito);
+        int intNivel = int.Parse(level_mundo);
+        int estrellas_nivel = PlayerPrefs.GetInt("estrellasNivel" + intNivel);
 
         foreach (Image i in estrellas)
         {
@@ -62,17 +62,17 @@ public class Carga_estrellas : MonoBehaviour {
 
         // A stored count greater than the number of star images would index past the end of the
         // array.
-        for (int i = 0; i < estrellas_mundo; i++)
+        for (int i = 0; i < estrellas_nivel; i++)
         {
             estrellas[i].color = estrellaON;
         }
 
         // Zero stars means the level has not been passed yet, so it gets the "current" sprite.
-        if (estrellas_mundo == 0)
+        if (estrellas_nivel == 0)
         {
             nivel.gameObject.GetComponent<Image>().sprite = nivelActual;
         }
-        if (estrellas_mundo > 0)
+        if (estrellas_nivel > 0)
         {
             nivel.gameObject.GetComponent<Image>().sprite = nivelPasado;
             
