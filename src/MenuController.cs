@@ -23,9 +23,9 @@ public class MenuController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        int star_backS = PlayerPrefs.GetInt("backstackMundo");
-        float star_backS_lvl = PlayerPrefs.GetFloat("backstackNivel");
-        setMenuScene(star_backS, star_backS_lvl);
+        int backstackMundo = PlayerPrefs.GetInt("backstackMundo");
+        float backstackNivel = PlayerPrefs.GetFloat("backstackNivel");
+        setMenuScene(backstackMundo, backstackNivel);
 
         // The check by name stops a second music object from being created each time the menu
         // scene is loaded.
