@@ -4,10 +4,10 @@ namespace GoogleMobileAds.Api
     /// purchases.
     public enum PurchaseResolutionType
     {
-                /// <summary>
-                /// Failure is first, so a default-initialised value reads as Failure.
-                /// </summary>
-                Failure,
+        /// <summary>
+        /// Failure is first, so a default-initialised value reads as Failure.
+        /// </summary>
+        Failure,
         Success,
         Cancelled,
         InvalidProduct
